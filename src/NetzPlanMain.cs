@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace Netzplan
+{
+    public partial class NetzPlanMain
+    {
+        public Dictionary<string, Node> allNodes = new Dictionary<string, Node>();
+        public XDocument currDoc;
+
+        public void xmlToDict(string path)
+        {
+            // The document is kept in currDoc so the loaded file stays reachable after parsing.
+            XDocument anstoss = XDocument.Load(path);
+            currDoc = anstoss;
+            // Reads every "Vorgang" element one level below the root. queryParentsAndDuration
+            // keeps only those that have a "Zielvorgang" child.
+            var queryChildren = from X in anstoss.Elements()
+                                from Y in X.Elements("Vorgang")
+                                select Y;
+
+            var queryParentsAndDuration = from Z in anstoss.Elements()
+                                          from X in Z.Elements("Vorgang")
+                                          where X.Element("Zielvorgang") != null
+                                          select X;
+
+            // All nodes are created before any edge is added, so both ends of every link can be
+            // looked up in allNodes. A repeated Name replaces the earlier node.
+            foreach (var x in queryChildren)
+            {
+                if (x.Attribute("Name") != null)
+                {
+                    Node xSpeicher = new Node(x.Attribute("Name").Value, 0, new List<Node>(), new List<Node>(), 0, 0, 0, 0);
+                    allNodes[x.Attribute("Name").Value] = xSpeicher;
+                }
+            }
+
+            // The task named in "Zielvorgang" becomes the parent and the enclosing task the child.
+            // If either name was never created, the lookup throws KeyNotFoundException.
+            foreach (XElement y in queryParentsAndDuration)
+            {
+                string par = y.Element("Zielvorgang").Attribute("Name").Value;
+                string kind = y.Attribute("Name").Value;
+                allNodes[kind].parents.Add(allNodes[par]);
+                allNodes[par].children.Add(allNodes[kind]);
+            }
+            // Only tasks that have a "Zielvorgang" get a "Dauer" value; every other task keeps
+            // duration 0 from its constructor.
+            foreach (var x in queryParentsAndDuration)
+            {
+                string kind = x.Attribute("Name").Value;
+                allNodes[kind].duration = Convert.ToInt32(x.Attribute("Dauer").Value);
+            }
+        }
+
+        /// <summary>
+        /// Earliest start is the largest earliest end among the parents, or 0 with no parents. For
+        /// example, parents ending at 3 and 5 give start 5, and with duration 2 the end is 7.
+        /// </summary>
+        public void calcFruehStart(string[] nodes)
+        {
+            List<string> children = new List<string>();
+            foreach (string s in nodes)
+            {
+                foreach (Node n in allNodes[s].children)
+                {
+                    children.Add(n.name);
+                }
+                int maxStart = 0;
+                foreach (Node nodeParent in allNodes[s].parents)
+                {
+                    if (nodeParent.fruehEnd > maxStart)
+                    {
+                        maxStart = nodeParent.fruehEnd;
+                    }
+                }
+                allNodes[s].fruehStart = maxStart;
+                allNodes[s].fruehEnd = allNodes[s].fruehStart + allNodes[s].duration;
+            }
+            // Recurses only when some child was collected more than once, and then runs on each
+            // distinct child once.
+            if (children.Distinct().Count() != children.Count)
+            {
+                calcFruehStart(children.Distinct().ToArray());
+            }
+        }
+
+        /// <summary>
+        /// The project's late end is the latest earliest end of any task. Late times are then
+        /// pushed backwards from the task named by project.
+        /// </summary>
+        public void calcSpaetStart(string project)
+        {
+            int projectDuration = allNodes.Values.Max(node => node.fruehEnd);
+            allNodes[project].spaetStart = 0;
+            allNodes[project].spaetEnd = projectDuration;
+            HashSet<string> P = new HashSet<string>();
+            calcSpaetStartHelper(P, project, projectDuration);
+        }
+
+        /// <summary>
+        /// P holds parents already visited, so each parent is recursed into once.
+        /// </summary>
+        private void calcSpaetStartHelper(HashSet<string> P, string name, int spaetEnd)
+        {
+            allNodes[name].spaetStart = spaetEnd - allNodes[name].duration;
+            foreach (var parent in allNodes[name].parents)
+            {
+                // For a parent already visited, its spaetEnd is only raised to this node's
+                // spaetStart, never lowered.
+                if (P.Contains(parent.name))
+                {
+                    if (parent.spaetEnd < allNodes[name].spaetStart)
+                    {
+                        parent.spaetEnd = allNodes[name].spaetStart;
+                    }
+                    continue;
+                }
+                P.Add(parent.name);
+                // The latest start allowed for the parent is the smallest spaetStart among all its
+                // children.
+                int minChildStart = parent.children.Min(child => child.spaetStart);
+                calcSpaetStartHelper(P, parent.name, minChildStart);
+            }
+        }
+
+
+        public void calcPuffer()
+        {
+            foreach (Node node in allNodes.Values)
+            {
+                // Total slack is late start minus early start. For example, a task with early
+                // start 4 and late start 7 has slack 3.
+                node.gesamtPuffer = node.spaetStart - node.fruehStart;
+                int temp;
+                if (node.children.Count > 0)
+                {
+                    temp = node.children.Min(child => child.fruehStart);
+                    // Free slack is the earliest child start minus this node's early end. For
+                    // example, children starting at 9 and 10 after an early end of 6 give 3.
+                    node.freierPuffer = temp - node.fruehEnd;
+                }
+                else
+                {
+                    node.freierPuffer = node.spaetStart - node.fruehEnd;
+                }
+                if (node.parents.Count > 0)
+                {
+                    temp = node.parents.Max(par => par.spaetEnd);
+                    node.freierRPuffer = node.fruehStart - temp;
+                }
+                else
+                {
+                    node.freierRPuffer = node.fruehStart;
+                }
+                int minChild = node.children.Min(child => child.fruehStart);
+                int maxParent = node.parents.Max(par => par.spaetEnd);
+                // Never below 0.
+                node.unabhaengPuffer = Math.Max(minChild - node.spaetEnd - node.duration, 0);
+            }
+        }
+    }
+}
