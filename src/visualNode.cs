@@ -4,7 +4,7 @@ namespace Netzplan
 {
     /// <summary>
     /// One task of the plan as a box: its name in the caption, its times, slacks and links in
-    /// the labels.
+    /// the labels. The box is not scaled, so it fits the 280 by 150 grid of NetzPlanVisual.draw.
     /// </summary>
     public class visualNode : Form
     {
@@ -77,8 +77,7 @@ namespace Netzplan
             // 
             // visualNode
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(262, 92);
             this.Controls.Add(this.dauerLabel);
             this.Controls.Add(this.zeitenLabel);
@@ -86,8 +85,7 @@ namespace Netzplan
             this.Controls.Add(this.vorgaengerLabel);
             this.Controls.Add(this.nachfolgerLabel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
+            this.ControlBox = false;
             this.Name = "visualNode";
             this.ShowInTaskbar = false;
             this.ResumeLayout(false);
