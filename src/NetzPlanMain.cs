@@ -27,12 +27,13 @@ namespace Netzplan
                                           select X;
 
             // All nodes are created before any edge is added, so both ends of every link can be
-            // looked up in allNodes. A repeated Name replaces the earlier node.
+            // looked up in allNodes. A repeated Name replaces the earlier node. A task without
+            // "Dauer" lasts 0.
             foreach (var x in queryChildren)
             {
                 if (x.Attribute("Name") != null)
                 {
-                    Node xSpeicher = new Node(x.Attribute("Name").Value, 0, new List<Node>(), new List<Node>(), 0, 0, 0, 0);
+                    Node xSpeicher = new Node(x.Attribute("Name").Value, Convert.ToInt32((string)x.Attribute("Dauer")), new List<Node>(), new List<Node>(), 0, 0, 0, 0);
                     allNodes[x.Attribute("Name").Value] = xSpeicher;
                 }
             }
@@ -45,13 +46,6 @@ namespace Netzplan
                 string kind = y.Attribute("Name").Value;
                 allNodes[kind].parents.Add(allNodes[par]);
                 allNodes[par].children.Add(allNodes[kind]);
-            }
-            // Only tasks that have a "Zielvorgang" get a "Dauer" value; every other task keeps
-            // duration 0 from its constructor.
-            foreach (var x in queryParentsAndDuration)
-            {
-                string kind = x.Attribute("Name").Value;
-                allNodes[kind].duration = Convert.ToInt32(x.Attribute("Dauer").Value);
             }
         }
 
@@ -79,9 +73,9 @@ namespace Netzplan
                 allNodes[s].fruehStart = maxStart;
                 allNodes[s].fruehEnd = allNodes[s].fruehStart + allNodes[s].duration;
             }
-            // Recurses only when some child was collected more than once, and then runs on each
-            // distinct child once.
-            if (children.Distinct().Count() != children.Count)
+            // Goes on with each distinct child once, so a child reached again after a later parent
+            // is computed anew.
+            if (children.Count > 0)
             {
                 calcFruehStart(children.Distinct().ToArray());
             }
@@ -101,28 +95,28 @@ namespace Netzplan
         }
 
         /// <summary>
-        /// P holds parents already visited, so each parent is recursed into once.
+        /// P holds parents already visited. A visited parent is recursed into again only when its
+        /// late end is lowered, so its predecessors follow.
         /// </summary>
         private void calcSpaetStartHelper(HashSet<string> P, string name, int spaetEnd)
         {
+            allNodes[name].spaetEnd = spaetEnd;
             allNodes[name].spaetStart = spaetEnd - allNodes[name].duration;
             foreach (var parent in allNodes[name].parents)
             {
-                // For a parent already visited, its spaetEnd is only raised to this node's
-                // spaetStart, never lowered.
+                // For a parent already visited, its spaetEnd is only lowered to this node's
+                // spaetStart, never raised.
                 if (P.Contains(parent.name))
                 {
-                    if (parent.spaetEnd < allNodes[name].spaetStart)
+                    if (parent.spaetEnd > allNodes[name].spaetStart)
                     {
-                        parent.spaetEnd = allNodes[name].spaetStart;
+                        calcSpaetStartHelper(P, parent.name, allNodes[name].spaetStart);
                     }
                     continue;
                 }
                 P.Add(parent.name);
-                // The latest start allowed for the parent is the smallest spaetStart among all its
-                // children.
-                int minChildStart = parent.children.Min(child => child.spaetStart);
-                calcSpaetStartHelper(P, parent.name, minChildStart);
+                // On a first visit the parent's late end is this node's spaetStart.
+                calcSpaetStartHelper(P, parent.name, allNodes[name].spaetStart);
             }
         }
 
@@ -144,21 +138,22 @@ namespace Netzplan
                 }
                 else
                 {
-                    node.freierPuffer = node.spaetStart - node.fruehEnd;
+                    node.freierPuffer = node.spaetEnd - node.fruehEnd;
                 }
                 if (node.parents.Count > 0)
                 {
                     temp = node.parents.Max(par => par.spaetEnd);
-                    node.freierRPuffer = node.fruehStart - temp;
+                    node.freierRPuffer = node.spaetStart - temp;
                 }
                 else
                 {
-                    node.freierRPuffer = node.fruehStart;
+                    node.freierRPuffer = node.spaetStart;
                 }
-                int minChild = node.children.Min(child => child.fruehStart);
-                int maxParent = node.parents.Max(par => par.spaetEnd);
+                // The end task takes its own spaetEnd for its children, a start task 0 for its parents.
+                int minChild = node.children.Count > 0 ? node.children.Min(child => child.fruehStart) : node.spaetEnd;
+                int maxParent = node.parents.Count > 0 ? node.parents.Max(par => par.spaetEnd) : 0;
                 // Never below 0.
-                node.unabhaengPuffer = Math.Max(minChild - node.spaetEnd - node.duration, 0);
+                node.unabhaengPuffer = Math.Max(minChild - maxParent - node.duration, 0);
             }
         }
     }

@@ -19,10 +19,9 @@ namespace Netzplan.Tests
             "<Vorgang Name=\"E\" Dauer=\"2\"><Zielvorgang Name=\"F\" /></Vorgang>",
         };
 
-        private static NetzPlanMain open(bool reversed = false)
+        private static NetzPlanMain open(params string[] lines)
         {
             string path = Path.GetTempFileName();
-            var lines = reversed ? vorgaenge.Reverse() : vorgaenge;
             File.WriteAllText(path, "<Netzplan>" + string.Concat(lines) + "</Netzplan>");
             var main = new NetzPlanMain();
             main.openPlan(path);
@@ -38,7 +37,7 @@ namespace Netzplan.Tests
         [Fact]
         public void openPlanLoadsLinksAndListsTheTasks()
         {
-            var main = open();
+            var main = open(vorgaenge);
             Assert.Equal(new[] { "A", "B", "C", "D", "F", "E" }, main.allNodes.Keys);
             Assert.Equal("B C F ", main.allNodes["A"].getChildren());
             Assert.Equal("C D F ", main.allNodes["E"].getParents());
@@ -47,10 +46,40 @@ namespace Netzplan.Tests
                 listBox.Items.Cast<object>().Select(item => listBox.GetItemText(item)));
         }
 
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void scheduleHasTheTextbookValuesInEitherFileOrder(bool reversed)
+        {
+            var main = open(reversed ? vorgaenge.Reverse().ToArray() : vorgaenge);
+            var expected = new[]
+            {
+                "A 3 0 3 0 3 0 0 0 0",
+                "B 2 3 5 6 8 3 0 3 0",
+                "C 6 3 9 3 9 0 0 0 0",
+                "D 1 5 6 8 9 3 3 0 0",
+                "F 2 3 5 7 9 4 4 4 4",
+                "E 2 9 11 9 11 0 0 0 0",
+            };
+            foreach (string row in expected)
+            {
+                Node n = main.allNodes[row.Split(' ')[0]];
+                Assert.Equal(row, string.Join(" ", n.name, n.duration, n.fruehStart, n.fruehEnd, n.spaetStart, n.spaetEnd,
+                    n.gesamtPuffer, n.freierPuffer, n.freierRPuffer, n.unabhaengPuffer));
+            }
+        }
+
+        [Fact]
+        public void aTaskWithoutDauerLastsZero()
+        {
+            var main = open("<Vorgang Name=\"A\" Dauer=\"3\" />", "<Vorgang Name=\"B\"><Zielvorgang Name=\"A\" /></Vorgang>");
+            Assert.Equal("B;0;3;3;3;3;A ;", main.allNodes["B"].ToString());
+        }
+
         [Fact]
         public void planWindowShowsOneBoxPerTaskAndEnablesTheMainWindowWhenClosed()
         {
-            var main = open();
+            var main = open(vorgaenge);
             main.Show();
             find<Button>(main, "anzeigenButton").PerformClick();
             Assert.False(main.Enabled);
