@@ -13,34 +13,33 @@ namespace Netzplan
         public void xmlToDict(string path)
         {
             // The document is kept in currDoc so the loaded file stays reachable after parsing.
-            XDocument anstoss = XDocument.Load(path);
-            currDoc = anstoss;
-            // Reads every "Vorgang" element one level below the root. queryParentsAndDuration
+            currDoc = XDocument.Load(path);
+            // Reads every "Vorgang" element one level below the root. queryWithZielvorgang
             // keeps only those that have a "Zielvorgang" child.
-            var queryChildren = from X in anstoss.Elements()
-                                from Y in X.Elements("Vorgang")
-                                select Y;
+            var queryVorgaenge = from root in currDoc.Elements()
+                                 from vorgang in root.Elements("Vorgang")
+                                 select vorgang;
 
-            var queryParentsAndDuration = from Z in anstoss.Elements()
-                                          from X in Z.Elements("Vorgang")
-                                          where X.Element("Zielvorgang") != null
-                                          select X;
+            var queryWithZielvorgang = from root in currDoc.Elements()
+                                       from vorgang in root.Elements("Vorgang")
+                                       where vorgang.Element("Zielvorgang") != null
+                                       select vorgang;
 
             // All nodes are created before any edge is added, so both ends of every link can be
             // looked up in allNodes. A repeated Name replaces the earlier node. A task without
             // "Dauer" lasts 0.
-            foreach (var x in queryChildren)
+            foreach (var x in queryVorgaenge)
             {
                 if (x.Attribute("Name") != null)
                 {
-                    Node xSpeicher = new Node(x.Attribute("Name").Value, Convert.ToInt32((string)x.Attribute("Dauer")), new List<Node>(), new List<Node>(), 0, 0, 0, 0);
-                    allNodes[x.Attribute("Name").Value] = xSpeicher;
+                    Node node = new Node(x.Attribute("Name").Value, Convert.ToInt32((string)x.Attribute("Dauer")), new List<Node>(), new List<Node>(), 0, 0, 0, 0);
+                    allNodes[x.Attribute("Name").Value] = node;
                 }
             }
 
             // The task named in "Zielvorgang" becomes the parent and the enclosing task the child.
             // If either name was never created, the lookup throws KeyNotFoundException.
-            foreach (XElement y in queryParentsAndDuration)
+            foreach (XElement y in queryWithZielvorgang)
             {
                 string par = y.Element("Zielvorgang").Attribute("Name").Value;
                 string kind = y.Attribute("Name").Value;
