@@ -89,15 +89,15 @@ namespace Netzplan
             int projectDuration = allNodes.Values.Max(node => node.fruehEnd);
             allNodes[project].spaetStart = 0;
             allNodes[project].spaetEnd = projectDuration;
-            HashSet<string> P = new HashSet<string>();
-            calcSpaetStartHelper(P, project, projectDuration);
+            HashSet<string> visited = new HashSet<string>();
+            calcSpaetStartHelper(visited, project, projectDuration);
         }
 
         /// <summary>
-        /// P holds parents already visited. A visited parent is recursed into again only when its
-        /// late end is lowered, so its predecessors follow.
+        /// visited holds the parents already reached. Such a parent is recursed into again only when
+        /// its late end is lowered, so its predecessors follow.
         /// </summary>
-        private void calcSpaetStartHelper(HashSet<string> P, string name, int spaetEnd)
+        private void calcSpaetStartHelper(HashSet<string> visited, string name, int spaetEnd)
         {
             allNodes[name].spaetEnd = spaetEnd;
             allNodes[name].spaetStart = spaetEnd - allNodes[name].duration;
@@ -105,17 +105,17 @@ namespace Netzplan
             {
                 // For a parent already visited, its spaetEnd is only lowered to this node's
                 // spaetStart, never raised.
-                if (P.Contains(parent.name))
+                if (visited.Contains(parent.name))
                 {
                     if (parent.spaetEnd > allNodes[name].spaetStart)
                     {
-                        calcSpaetStartHelper(P, parent.name, allNodes[name].spaetStart);
+                        calcSpaetStartHelper(visited, parent.name, allNodes[name].spaetStart);
                     }
                     continue;
                 }
-                P.Add(parent.name);
+                visited.Add(parent.name);
                 // On a first visit the parent's late end is this node's spaetStart.
-                calcSpaetStartHelper(P, parent.name, allNodes[name].spaetStart);
+                calcSpaetStartHelper(visited, parent.name, allNodes[name].spaetStart);
             }
         }
 
