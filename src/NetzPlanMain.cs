@@ -127,13 +127,11 @@ namespace Netzplan
                 // Total slack is late start minus early start. For example, a task with early
                 // start 4 and late start 7 has slack 3.
                 node.gesamtPuffer = node.spaetStart - node.fruehStart;
-                int temp;
                 if (node.children.Count > 0)
                 {
-                    temp = node.children.Min(child => child.fruehStart);
                     // Free slack is the earliest child start minus this node's early end. For
                     // example, children starting at 9 and 10 after an early end of 6 give 3.
-                    node.freierPuffer = temp - node.fruehEnd;
+                    node.freierPuffer = node.children.Min(child => child.fruehStart) - node.fruehEnd;
                 }
                 else
                 {
@@ -141,8 +139,7 @@ namespace Netzplan
                 }
                 if (node.parents.Count > 0)
                 {
-                    temp = node.parents.Max(par => par.spaetEnd);
-                    node.freierRPuffer = node.spaetStart - temp;
+                    node.freierRPuffer = node.spaetStart - node.parents.Max(par => par.spaetEnd);
                 }
                 else
                 {
