@@ -26,9 +26,9 @@ namespace Netzplan
         /// The lists passed in are stored as given, not copied, so the caller and the node share
         /// them.
         /// </summary>
-        public Node(string Name, int duration, List<Node> parents, List<Node> children, int fruehStart, int fruehEnd, int spaetStart, int spaetEnd)
+        public Node(string name, int duration, List<Node> parents, List<Node> children, int fruehStart, int fruehEnd, int spaetStart, int spaetEnd)
         {
-            name = Name;
+            this.name = name;
             this.duration = duration;
             this.parents = parents;
             this.children = children;
